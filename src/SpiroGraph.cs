@@ -385,12 +385,11 @@ namespace PaintDotNet.Effects{
 				// round doubles to integers, change (X,Y) to (x,y) indices
 				for (i = 0; i < nb_iterations + 1; i++){
 					if(circle){
-						// In circle mode each offset from the centre is stretched by cx/r_max and
-						// cy/r_max, so the outer level reaches the selection centre's coordinates
-						// rather than r_max; the result depends on where the selection sits on the
-						// canvas.
-						xa = (int)(cx + cx * (float)(x[i] - cx) / r_max);
-						ya = (int)(cy + cy * (float)(y[i] - cy) / r_max);
+						// In circle mode each offset from the centre is stretched by the selection's
+						// half width and half height over r_max, so the outer level reaches the
+						// selection's edges wherever it sits on the canvas.
+						xa = (int)(cx + (cx - sel.Left) * (float)(x[i] - cx) / r_max);
+						ya = (int)(cy + (cy - sel.Top) * (float)(y[i] - cy) / r_max);
 					}else{
 						xa = (int)x[i];
 						ya = (int)y[i];

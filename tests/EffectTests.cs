@@ -141,5 +141,18 @@ namespace PaintDotNet.Effects.Tests
             AssertColor(Primary, At(square, 0, 92));
             AssertColor(Background, At(Render(token => { }), 0, 92));
         }
+
+        [Fact]
+        public void FitRectangleSizeStretchesTheOuterPolygonToAnOffsetSelection()
+        {
+            Rectangle selection = new Rectangle(60, 40, 200, 100);
+            Surface fitted = Render(selection, token => token.checkb5 = true);
+
+            // The first vertex reaches the right edge at the centre's height (160, 90); the polygon
+            // stays clear of the left and top edges.
+            AssertColor(Primary, fitted.Bitmap.GetPixel(selection.Right - 5, 90));
+            AssertColor(Background, fitted.Bitmap.GetPixel(selection.Left + 2, 90));
+            AssertColor(Background, fitted.Bitmap.GetPixel(160, selection.Top + 2));
+        }
     }
 }
