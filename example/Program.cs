@@ -1,6 +1,5 @@
 // Example host: does the host program's part for the plug-in, on the stand-in of the host's API in stubs/.
 using System;
-using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.Globalization;
@@ -49,8 +48,8 @@ namespace SpiroGraphHost
                 if (args.Length > 2)
                 {
                     int[] box = args[2].Split(',').Select(int.Parse).ToArray();
-                    Rectangle bounds = new Rectangle(box[0], box[1], box[2], box[3]);
-                    if (box.Length != 4 || bounds.IsEmpty || !source.Bounds.Contains(bounds))
+                    Rectangle bounds = box.Length == 4 ? new Rectangle(box[0], box[1], box[2], box[3]) : Rectangle.Empty;
+                    if (bounds.IsEmpty || !source.Bounds.Contains(bounds))
                     {
                         throw new ArgumentException();
                     }
@@ -98,16 +97,17 @@ namespace SpiroGraphHost
 
                 Surface destination = new Surface(source.Bitmap);
                 Rectangle area = effect.EnvironmentParameters.GetSelection(source.Bounds).GetBoundsInt();
-                List<Rectangle> strips = new List<Rectangle>();
-                for (int top = area.Top; top < area.Bottom; top += StripHeight)
+                Rectangle[] strips = new Rectangle[(area.Height + StripHeight - 1) / StripHeight];
+                for (int i = 0; i < strips.Length; i++)
                 {
-                    strips.Add(Rectangle.FromLTRB(area.Left, top, area.Right, Math.Min(top + StripHeight, area.Bottom)));
+                    int top = area.Top + i * StripHeight;
+                    strips[i] = Rectangle.FromLTRB(area.Left, top, area.Right, Math.Min(top + StripHeight, area.Bottom));
                 }
                 RenderArgs dstArgs = new RenderArgs(destination);
                 RenderArgs srcArgs = new RenderArgs(source);
-                for (int i = 0; i < strips.Count; i++)
+                for (int i = 0; i < strips.Length; i++)
                 {
-                    effect.Render(token, dstArgs, srcArgs, strips.ToArray(), i, 1);
+                    effect.Render(token, dstArgs, srcArgs, strips, i, 1);
                 }
                 destination.Bitmap.Save(output, ImageFormat.Png);
                 Console.WriteLine("Wrote " + Path.GetFullPath(output));

@@ -80,24 +80,24 @@ namespace PaintDotNet.Effects.Tests
             {
                 CheckBox lines = Find<CheckBox>(dialog, "checkBox1"), switched = Find<CheckBox>(dialog, "checkBox2");
                 CheckBox solid = Find<CheckBox>(dialog, "checkBox3"), gradient = Find<CheckBox>(dialog, "checkBox4");
-                SpiroGraphConfigToken token() { return (SpiroGraphConfigToken)dialog.EffectToken; }
+                SpiroGraphConfigToken Token() { return (SpiroGraphConfigToken)dialog.EffectToken; }
 
                 lines.Checked = true;
                 switched.Checked = true;
                 Assert.False(lines.Checked);
-                Assert.True(!token().checkb1 && token().checkb2);
+                Assert.True(!Token().checkb1 && Token().checkb2);
                 lines.Checked = true;
                 Assert.False(switched.Checked);
-                Assert.True(token().checkb1 && !token().checkb2);
+                Assert.True(Token().checkb1 && !Token().checkb2);
 
                 gradient.Checked = true;
                 Assert.False(solid.Checked);
-                Assert.True(!token().checkb3 && token().checkb4);
+                Assert.True(!Token().checkb3 && Token().checkb4);
                 solid.Checked = true;
                 Assert.False(gradient.Checked);
-                Assert.True(token().checkb3 && !token().checkb4);
+                Assert.True(Token().checkb3 && !Token().checkb4);
                 solid.Checked = false;
-                Assert.True(!token().checkb3 && !token().checkb4);
+                Assert.True(!Token().checkb3 && !Token().checkb4);
             }
         }
 
