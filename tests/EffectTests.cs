@@ -33,7 +33,7 @@ namespace PaintDotNet.Effects.Tests
             {
                 g.Clear(Background);
             }
-            Surface source = new Surface(canvas);
+            RenderArgs srcArgs = new RenderArgs(new Surface(canvas));
             RenderArgs dstArgs = new RenderArgs(new Surface(new Bitmap(300, 260)));
             Rectangle[] rois = new Rectangle[4];
             for (int i = 0; i < rois.Length; i++)
@@ -41,8 +41,8 @@ namespace PaintDotNet.Effects.Tests
                 int top = selection.Top + i * selection.Height / 4;
                 rois[i] = Rectangle.FromLTRB(selection.Left, top, selection.Right, selection.Top + (i + 1) * selection.Height / 4);
             }
-            effect.Render(token, dstArgs, new RenderArgs(source), rois, 0, 2);
-            effect.Render(token, dstArgs, new RenderArgs(source), rois, 2, 2);
+            effect.Render(token, dstArgs, srcArgs, rois, 0, 2);
+            effect.Render(token, dstArgs, srcArgs, rois, 2, 2);
             return dstArgs.Surface;
         }
 
