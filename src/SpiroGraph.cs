@@ -420,11 +420,12 @@ namespace PaintDotNet.Effects{
 						for (int x2 = roiRectangle.Left; x2 < roiRectangle.Right; ++x2)
 							dstArgs.Surface[x2, y2] = srcArgs.Surface[x2, y2];
 							
-					Graphics g = new RenderArgs(dstArgs.Surface).Graphics;
+					RenderArgs roiArgs = new RenderArgs(dstArgs.Surface);
+					Graphics g = roiArgs.Graphics;
 					g.SmoothingMode = SmoothingMode.AntiAlias;
 					// Clipping to the current region keeps polygons from painting outside the
 					// rectangles this call owns.
-					g.Clip = new Region(roiRectangle);
+					g.SetClip(roiRectangle);
 			
 					for (i = 0; i <= Nits; i++){
 						// P1 and P2 span a box round the centre sized by the distance of vertex 0
@@ -487,6 +488,7 @@ namespace PaintDotNet.Effects{
 							}
 						}
 					}
+					roiArgs.Dispose();
 				}//for loop rois
 				
 			} //end of lock (dstArgs.Graphics)

@@ -55,7 +55,7 @@ namespace PaintDotNet
     /// <summary>
     /// A surface and one Graphics that draws onto it.
     /// </summary>
-    public class RenderArgs
+    public class RenderArgs : System.IDisposable
     {
         public RenderArgs(Surface surface)
         {
@@ -70,6 +70,14 @@ namespace PaintDotNet
         public Rectangle Bounds
         {
             get { return Surface.Bounds; }
+        }
+
+        /// <summary>
+        /// Releases the Graphics; the surface stays its owner's.
+        /// </summary>
+        public void Dispose()
+        {
+            Graphics.Dispose();
         }
     }
 
