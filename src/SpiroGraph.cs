@@ -324,6 +324,8 @@ namespace PaintDotNet.Effects{
 			// Monochrome replaces only the pens, so fills and gradients still use the palette
 			// colours.
 			if (monochrome){
+				pen.Dispose();
+				pen2.Dispose();
 				pen = new Pen(Color.Black, nthick);
 				pen2 = new Pen(Color.White, nthick);
 			}
@@ -494,6 +496,10 @@ namespace PaintDotNet.Effects{
 				}//for loop rois
 				
 			} //end of lock (dstArgs.Graphics)
+			pen.Dispose();
+			pen2.Dispose();
+			brush.Dispose();
+			brush2.Dispose();
 		
 		} // end of void Render
 	
