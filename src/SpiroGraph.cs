@@ -461,12 +461,11 @@ namespace PaintDotNet.Effects{
 								if(save_state){
 									grad_fill = new LinearGradientBrush(P1, P2, Color.FromArgb(PrimaryColor.A,PrimaryColor.R,PrimaryColor.G,PrimaryColor.B), Color.FromArgb(SecondaryColor.A,SecondaryColor.R,SecondaryColor.G,SecondaryColor.B));
 									g.FillPolygon(grad_fill, poi[i]);
-									grad_fill.Dispose();
 								}else{
 									grad_fill = new LinearGradientBrush(P1, P2, Color.FromArgb(SecondaryColor.A,SecondaryColor.R,SecondaryColor.G,SecondaryColor.B), Color.FromArgb(PrimaryColor.A,PrimaryColor.R,PrimaryColor.G,PrimaryColor.B));
 									g.FillPolygon(grad_fill, poi[i]);
-									grad_fill.Dispose();
 								}
+								grad_fill.Dispose();
 							}else if(save_state){
 								g.FillPolygon(brush, poi[i]);
 							}else{
