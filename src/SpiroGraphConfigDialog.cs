@@ -780,11 +780,11 @@ namespace PaintDotNet.Effects
         {
             if (nAmount1.Value < nAmount1.Minimum)
             {
-                nAmount1.Value = (int)nAmount1.Minimum;
+                nAmount1.Value = nAmount1.Minimum;
             }
             if (nAmount1.Value > nAmount1.Maximum)
             {
-                nAmount1.Value = (int)nAmount1.Maximum;
+                nAmount1.Value = nAmount1.Maximum;
             }
             // Setting the slider raises sAmount1_ValueChanged, which writes the same value back to
             // this box. That second write changes nothing, so no further event fires and the pair
@@ -812,11 +812,11 @@ namespace PaintDotNet.Effects
         {
             if (nAmount2.Value < nAmount2.Minimum)
             {
-                nAmount2.Value = (int)nAmount2.Minimum;
+                nAmount2.Value = nAmount2.Minimum;
             }
             if (nAmount2.Value > nAmount2.Maximum)
             {
-                nAmount2.Value = (int)nAmount2.Maximum;
+                nAmount2.Value = nAmount2.Maximum;
             }
             sAmount2.Value = (int)nAmount2.Value;
             FinishTokenUpdate();
@@ -838,11 +838,11 @@ namespace PaintDotNet.Effects
         {
             if (nAmount3.Value < nAmount3.Minimum)
             {
-                nAmount3.Value = (int)nAmount3.Minimum;
+                nAmount3.Value = nAmount3.Minimum;
             }
             if (nAmount3.Value > nAmount3.Maximum)
             {
-                nAmount3.Value = (int)nAmount3.Maximum;
+                nAmount3.Value = nAmount3.Maximum;
             }
             sAmount3.Value = (int)nAmount3.Value;
             FinishTokenUpdate();
@@ -864,7 +864,7 @@ namespace PaintDotNet.Effects
         {
             // The angle chooser reports whole degrees here. Writing them into the box raises
             // nAmount5_ValueChanged, which writes the same value back to the chooser.
-            nAmount5.Value = (decimal)sAmount5.Value;
+            nAmount5.Value = sAmount5.Value;
 
             FinishTokenUpdate();
         }
@@ -874,11 +874,11 @@ namespace PaintDotNet.Effects
             {
                 // nAmount5's Minimum is -180, the only negative bound in the dialog. The clamp
                 // keeps the box and the angle chooser within -180 to 180.
-                nAmount5.Value = unchecked((int)nAmount5.Minimum);
+                nAmount5.Value = nAmount5.Minimum;
             }
             if (nAmount5.Value > nAmount5.Maximum)
             {
-                nAmount5.Value = (int)nAmount5.Maximum;
+                nAmount5.Value = nAmount5.Maximum;
             }
             // The box value is always whole, because the designer sets no DecimalPlaces, so the
             // int cast loses nothing.
@@ -889,11 +889,11 @@ namespace PaintDotNet.Effects
         {
             if (nAmount4.Value < nAmount4.Minimum)
             {
-                nAmount4.Value = (int)nAmount4.Minimum;
+                nAmount4.Value = nAmount4.Minimum;
             }
             if (nAmount4.Value > nAmount4.Maximum)
             {
-                nAmount4.Value = (int)nAmount4.Maximum;
+                nAmount4.Value = nAmount4.Maximum;
             }
             sAmount4.Value = (int)nAmount4.Value;
             FinishTokenUpdate();
@@ -915,11 +915,11 @@ namespace PaintDotNet.Effects
         {
             if (nAmount6.Value < nAmount6.Minimum)
             {
-                nAmount6.Value = (int)nAmount6.Minimum;
+                nAmount6.Value = nAmount6.Minimum;
             }
             if (nAmount6.Value > nAmount6.Maximum)
             {
-                nAmount6.Value = (int)nAmount6.Maximum;
+                nAmount6.Value = nAmount6.Maximum;
             }
             sAmount6.Value = (int)nAmount6.Value;
             FinishTokenUpdate();
