@@ -233,7 +233,7 @@ namespace PaintDotNet.Effects{
     		// centre.
     		int	detail = 100 - myParams.amount3;
     		int	extension = myParams.amount4;
-    		float scale = (float)myParams.amount6/100f;
+    		float scale = myParams.amount6/100f;
     		// Degrees to radians, negated so a positive rotation turns the other way in screen
     		// coordinates where y points down.
     		float angle_start = (float)(-myParams.amount5/180f*Math.PI);
@@ -344,9 +344,9 @@ namespace PaintDotNet.Effects{
 			for (i = 0; i < nb_iterations; i++){
 				// Vertices sit evenly on a circle of radius r_max round the selection centre,
 				// starting at angle_start.
-				x[i] = (int)cx + r_max * Math.Cos(angle_start + (((double) i) * 2.0 * Math.PI)/nb_iterations);
+				x[i] = cx + r_max * Math.Cos(angle_start + (i * 2.0 * Math.PI)/nb_iterations);
 				iniX[i] = x[i];
-				y[i] = (int)cy + r_max * Math.Sin(angle_start + (((double) i) * 2.0 * Math.PI)/nb_iterations);
+				y[i] = cy + r_max * Math.Sin(angle_start + (i * 2.0 * Math.PI)/nb_iterations);
 				iniY[i] = y[i];
 			}
 			
