@@ -22,7 +22,7 @@ namespace PaintDotNet.Effects{
         private bool CheckB4;
         private bool CheckB5;
         private bool CheckB6;
-		//Nth iterations
+		//Number of vertices
 		public int amount1{
 			get{return Amount1;}
 			set{Amount1 = value;}
@@ -227,7 +227,7 @@ namespace PaintDotNet.Effects{
 			SpiroGraphConfigToken myParams = (SpiroGraphConfigToken)parameters;
 			
 			// read slider values
-    		int	nb_iterations = myParams.amount1;
+    		int	nb_vertices = myParams.amount1;
     		int	smoothing = myParams.amount2;
     		// Coverage is inverted: a higher coverage value lets the spiral run closer to the
     		// centre.
@@ -334,47 +334,47 @@ namespace PaintDotNet.Effects{
 			
 			// One extra slot in each array holds a copy of vertex 0 so x[i+1] is valid for the
 			// last vertex.
-			double[] x = new double[nb_iterations + 1];
-			double[] y = new double[nb_iterations + 1];
-			double[] iniX = new double[nb_iterations + 1];
-			double[] iniY = new double[nb_iterations + 1];
+			double[] x = new double[nb_vertices + 1];
+			double[] y = new double[nb_vertices + 1];
+			double[] iniX = new double[nb_vertices + 1];
+			double[] iniY = new double[nb_vertices + 1];
 			int i;
 			
 			// array initialisation
-			for (i = 0; i < nb_iterations; i++){
+			for (i = 0; i < nb_vertices; i++){
 				// Vertices sit evenly on a circle of radius r_max round the selection centre,
 				// starting at angle_start.
-				x[i] = cx + r_max * Math.Cos(angle_start + (i * 2.0 * Math.PI)/nb_iterations);
+				x[i] = cx + r_max * Math.Cos(angle_start + (i * 2.0 * Math.PI)/nb_vertices);
 				iniX[i] = x[i];
-				y[i] = cy + r_max * Math.Sin(angle_start + (i * 2.0 * Math.PI)/nb_iterations);
+				y[i] = cy + r_max * Math.Sin(angle_start + (i * 2.0 * Math.PI)/nb_vertices);
 				iniY[i] = y[i];
 			}
 			
-			x[nb_iterations] = x[0];
-			iniX[nb_iterations] = x[nb_iterations];
-			y[nb_iterations] = y[0];
-			iniY[nb_iterations] = y[nb_iterations];
+			x[nb_vertices] = x[0];
+			iniX[nb_vertices] = x[nb_vertices];
+			y[nb_vertices] = y[0];
+			iniY[nb_vertices] = y[nb_vertices];
 			
 			//end of initialisation
 			xa = 0; ya = 0;
 			Nits = 0;
 			
-			//eval nb_iterations
+			//eval Nits
 			while (Nits < detail_max && d(iniX[0],iniY[0],cx,cy)>r_max*detail/100 ){
 				// The same step is repeated on x/y below, so Nits passes here must match the
 				// Nits+1 levels built there; both loops have to stay identical.
 				Nits ++;
-				for (i = 0; i < nb_iterations; i++){
+				for (i = 0; i < nb_vertices; i++){
 					// Integer division by smoothing truncates nothing here because the operands
 					// are doubles, but smoothing 0 gives infinities and smoothing 1 moves each
 					// vertex straight onto its neighbour.
 					iniX[i] = iniX[i] + (iniX[i+1]-iniX[i])/smoothing;
 					iniY[i] = iniY[i] + (iniY[i+1]-iniY[i])/smoothing;
 				}
-				// The last slot mirrors slot 0 so vertex nb_iterations-1 moves toward the shifted
+				// The last slot mirrors slot 0 so vertex nb_vertices-1 moves toward the shifted
 				// first vertex and the polygon stays closed.
-				iniX[nb_iterations] = iniX[0];
-				iniY[nb_iterations] = iniY[0];
+				iniX[nb_vertices] = iniX[0];
+				iniY[nb_vertices] = iniY[0];
 			}
 			
 			// allocate space for iterations array
@@ -383,9 +383,9 @@ namespace PaintDotNet.Effects{
 			int j;
 			// successive approximations
 			for (j = 0; j <= Nits; j++){
-				poi[j] = new Point[nb_iterations+1];
+				poi[j] = new Point[nb_vertices+1];
 				// round doubles to integers, change (X,Y) to (x,y) indices
-				for (i = 0; i < nb_iterations + 1; i++){
+				for (i = 0; i < nb_vertices + 1; i++){
 					if(circle){
 						// In circle mode each offset from the centre is stretched by the selection's
 						// half width and half height over r_max, so the outer level reaches the
@@ -398,14 +398,14 @@ namespace PaintDotNet.Effects{
 					}
 					poi[j][i] = new Point( xa,  ya );
 				}
-				for (i = 0; i < nb_iterations; i++){
+				for (i = 0; i < nb_vertices; i++){
 					// x/y are advanced only after level j has been stored, so level 0 is the
 					// unshrunk polygon.
 					x[i] +=  ((x[i+1]-x[i])/smoothing);
 					y[i] +=  ((y[i+1]-y[i])/smoothing);
 				}
-				x[nb_iterations] = x[0];
-				y[nb_iterations] = y[0];
+				x[nb_vertices] = x[0];
+				y[nb_vertices] = y[0];
 			}
 			
 			// drawing
