@@ -330,7 +330,7 @@ namespace PaintDotNet.Effects{
 				pen2 = new Pen(Color.White, nthick);
 			}
 			
-			bool save_state = true;
+			bool even_level = true;
 			
 			// One extra slot in each array holds a copy of vertex 0 so x[i+1] is valid for the
 			// last vertex.
@@ -360,7 +360,7 @@ namespace PaintDotNet.Effects{
 			Nits = 0;
 			
 			//eval Nits
-			while (Nits < detail_max && d(iniX[0],iniY[0],cx,cy)>r_max*detail/100 ){
+			while (Nits < detail_max && Distance(iniX[0],iniY[0],cx,cy)>r_max*detail/100 ){
 				// The same step is repeated on x/y below, so Nits passes here must match the
 				// Nits+1 levels built there; both loops have to stay identical.
 				Nits ++;
@@ -439,14 +439,14 @@ namespace PaintDotNet.Effects{
 						// Even levels use the primary colour first and odd levels the secondary,
 						// giving the alternating bands.
 						if(i%2 == 0){
-							save_state = true;
+							even_level = true;
 						}else{
-							save_state = false;
+							even_level = false;
 						}
 						
 						//shapes
 						if(shapes){
-							if(save_state){
+							if(even_level){
 								g.FillPolygon(brush, poi[i]);
 							}else{
 								g.FillPolygon(brush2, poi[i]);
@@ -458,7 +458,7 @@ namespace PaintDotNet.Effects{
 							// A LinearGradientBrush needs two distinct points; tiny levels fall
 							// back to a solid fill instead.
 							if(Math.Abs(P2.X-P1.X)>2 || Math.Abs(P2.Y-P1.Y)>2){
-								if(save_state){
+								if(even_level){
 									grad_fill = new LinearGradientBrush(P1, P2, Color.FromArgb(PrimaryColor.A,PrimaryColor.R,PrimaryColor.G,PrimaryColor.B), Color.FromArgb(SecondaryColor.A,SecondaryColor.R,SecondaryColor.G,SecondaryColor.B));
 									g.FillPolygon(grad_fill, poi[i]);
 								}else{
@@ -466,7 +466,7 @@ namespace PaintDotNet.Effects{
 									g.FillPolygon(grad_fill, poi[i]);
 								}
 								grad_fill.Dispose();
-							}else if(save_state){
+							}else if(even_level){
 								g.FillPolygon(brush, poi[i]);
 							}else{
 								g.FillPolygon(brush2, poi[i]);
@@ -475,7 +475,7 @@ namespace PaintDotNet.Effects{
 						
 						//lines
 						if(light){
-							if(save_state){
+							if(even_level){
 								g.DrawPolygon(pen, poi[i]);
 							}else{
 								g.DrawPolygon(pen2, poi[i]);
@@ -484,7 +484,7 @@ namespace PaintDotNet.Effects{
 						//lines
 						if(dark){
 							// Dark lines use the opposite pen of light lines at the same level.
-							if(save_state){
+							if(even_level){
 								g.DrawPolygon(pen2, poi[i]);
 							}else{
 								g.DrawPolygon(pen, poi[i]);
@@ -503,7 +503,7 @@ namespace PaintDotNet.Effects{
 		} // end of void Render
 	
 	// returns the distance between two 2D points
-	private double d(double x1, double y1, double x2, double y2){
+	private double Distance(double x1, double y1, double x2, double y2){
 		return Math.Sqrt(Math.Pow(x1-x2,2) + Math.Pow(y1-y2,2));
 	}
 	
