@@ -52,12 +52,12 @@ namespace PaintDotNet.Effects{
         	get{return Amount6;}
         	set{Amount6 = value;}
         }
-		//Lines Dark
+		//Lines Light
 		public bool checkb1{
 			get{return CheckB1;}
 			set{CheckB1 = value;}
 		}
-		//Lines Light
+		//Lines Dark
 		public bool checkb2{
 			get{return CheckB2;}
 			set{CheckB2 = value;}
